@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using fittolerance;
 
+[assembly: ExportRenderer(typeof(AdViewNo), typeof(fittolerance.Droid.AdViewRenderer))]
+
 namespace fittolerance.Droid
 {
     public class AdViewRenderer : ViewRenderer<AdViewNo, AdView>

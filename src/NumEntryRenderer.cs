@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Widget;
 
+[assembly: ExportRenderer(typeof(Entry), typeof(fittolerance.Droid.NumEntryRenderer))]
+
 namespace fittolerance.Droid
 {
     /// <summary>

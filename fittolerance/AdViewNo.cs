@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace fittolerance
+{
+	public class AdViewNo : View
+	{
+		public int iAdNo { get; set; }
+	}
+}
