@@ -1,5 +1,5 @@
 // Stand-in for Android's part of starting the app: it starts the launcher activity, then is the
-// screen, a round of the loaded page's views at a time while there is input.
+// screen, a round of the loaded page's views at a time until standard input ends.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -16,7 +16,8 @@ static class Launcher
 		var type = typeof(Launcher).Assembly.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 		Activity.Start(type);
 		Console.WriteLine(type.GetCustomAttribute<ActivityAttribute>().Label);
-		while (Console.In.Peek() >= 0)
+		string line = "";
+		while (true)
 		{
 			foreach (var element in Application.Current.MainPage.Descendants())
 			{
@@ -28,15 +29,17 @@ static class Launcher
 						break;
 					case Entry entry:
 						Console.WriteLine($"{entry.Placeholder} (keyboard: {((EditText)native).InputType})");
-						entry.Text = Console.ReadLine();
+						entry.Text = line = Console.ReadLine();
 						break;
 					case Picker picker:
 						Console.WriteLine($"{picker.Title} ({string.Join(" ", picker.Items)}):");
-						int index = picker.Items.IndexOf(Console.ReadLine());
+						int index = picker.Items.IndexOf(line = Console.ReadLine());
 						if (index >= 0)
 							picker.SelectedIndex = index;
 						break;
 				}
+				if (line == null)
+					return;
 				if (native is AdView ad)
 					Console.WriteLine($"Ad banner: unit {ad.AdUnitId}, {ad.AdSize}, ad requested: {ad.Requests.Count > 0}");
 			}

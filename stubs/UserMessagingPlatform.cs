@@ -53,7 +53,7 @@ namespace Xamarin.Google.UserMesssagingPlatform
 		public static ConsentInformation Current { get; set; } = new ConsentInformation();
 
 		public int ConsentStatus { get; set; } = 2;
-		public bool IsConsentFormAvailable { get; set; } = true;
+		public bool IsConsentFormAvailable => true;
 		public FormError UpdateFailure { get; set; }
 
 		public void RequestConsentInfoUpdate(Activity activity, ConsentRequestParameters parameters, IConsentInformationOnConsentInfoUpdateSuccessListener onSuccess, IConsentInformationOnConsentInfoUpdateFailureListener onFailure)
