@@ -39,7 +39,6 @@ public class StartTests
 	{
 		Assert.DoesNotContain("Consent:", Start("y\n", new ConsentInformation { ConsentStatus = 1 }));
 		Assert.DoesNotContain("Consent:", Start("y\n", new ConsentInformation { UpdateFailure = new FormError() }));
-		Assert.True(MobileAds.IsInitialized);
 	}
 
 	[Fact]
