@@ -59,7 +59,7 @@ namespace fittolerance
 			if (letter == "js")
 				return (tolerance / 2, -tolerance / 2);
 			decimal deviation = letter == "h" || letter == "k" && (grade < 4 || grade > 7) ? 0 : Figure(fundamental[letter], range);
-			return letter == "h" || "defg".Contains(letter) ? (deviation, deviation - tolerance) : (deviation + tolerance, deviation);
+			return "defgh".Contains(letter) ? (deviation, deviation - tolerance) : (deviation + tolerance, deviation);
 		}
 
 		public static (decimal Upper, decimal Lower) Hole(string letter, int grade, decimal size)
