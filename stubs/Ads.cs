@@ -7,9 +7,9 @@ namespace Android.Gms.Ads
 {
 	public static class MobileAds
 	{
-		public static bool IsInitialized { get; private set; }
-
-		public static void Initialize(Context context) => IsInitialized = true;
+		public static void Initialize(Context context)
+		{
+		}
 	}
 
 	public record AdSize(int Width, int Height)
