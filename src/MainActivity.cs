@@ -105,14 +105,13 @@ namespace fittolerance.Droid
             {
                 if (googleUMPConsentForm != null && googleUMPConsentInformation != null)
                 {
-                    // When the form is dismissed and consent is still required, it is shown again.
-                    // The user can only leave it by making a choice, and each reopening runs from
-                    // the callback rather than a nested call.
+                    // A form shows only once, so when it is dismissed and consent is still required,
+                    // a new one is loaded and shown. The user can only leave it by making a choice.
                     googleUMPConsentForm.Show(this, new GoogleUMPConsentFormDismissedListener(f =>
                     {
                         if (googleUMPConsentInformation.ConsentStatus == 2 /* ConsentStatus.Required */)
                         {
-                            DisplayAdvertisingConsentForm();
+                            HandleGDPR();
                         }
                     }));
                 }

@@ -1,6 +1,6 @@
 // Stand-in for Google's User Messaging Platform (consent), named as MainActivity names it. One
 // consent state for the app, as for a new user where consent is required; the form asks on the
-// console. Only a test sets another state.
+// console, once a form. Only a test sets another state.
 using System;
 using Android.App;
 using Android.Content;
@@ -67,8 +67,16 @@ namespace Xamarin.Google.UserMesssagingPlatform
 
 	class ConsentForm : IConsentForm
 	{
+		bool shown;
+
 		public void Show(Activity activity, IConsentFormOnConsentFormDismissedListener onDismissed)
 		{
+			if (shown)
+			{
+				onDismissed.OnConsentFormDismissed(new FormError());
+				return;
+			}
+			shown = true;
 			Console.WriteLine("Consent: may ads be personalised? y or n; an empty line closes the form");
 			var answer = Console.ReadLine();
 			if (answer == null)
