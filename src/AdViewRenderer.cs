@@ -46,6 +46,8 @@ namespace fittolerance.Droid
         protected override void OnElementChanged(ElementChangedEventArgs<AdViewNo> e)
         {
             base.OnElementChanged(e);
+            if (e.NewElement == null)
+                return;
             // The slot number must be read before the native control is created, because its unit
             // ID is fixed there. A later change of slot does not alter an existing view.
             iAdNo = e.NewElement.iAdNo;

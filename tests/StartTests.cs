@@ -45,8 +45,10 @@ public class StartTests
 	public void BannerShowsSlotOneInALargeBannerAndRequestsOneAd()
 	{
 		Start("");
-		var adView = (AdView)Platform.GetRenderer(Application.Current.MainPage.Descendants().OfType<AdViewNo>().Single()).View;
+		var renderer = Platform.GetRenderer(Application.Current.MainPage.Descendants().OfType<AdViewNo>().Single());
+		var adView = (AdView)renderer.View;
 		Assert.Equal(("YOUR_AD_UNIT_ID_1", AdSize.LargeBanner, 1), (adView.AdUnitId, adView.AdSize, adView.Requests.Count));
+		renderer.SetElement(null);
 	}
 
 	[Fact]
