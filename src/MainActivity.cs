@@ -128,9 +128,9 @@ namespace fittolerance.Droid
         public class GoogleUMPConsentFormDismissedListener : Java.Lang.Object, IConsentFormOnConsentFormDismissedListener
         {
             Action<FormError> a;
-            public GoogleUMPConsentFormDismissedListener(Action<FormError> failureAction)
+            public GoogleUMPConsentFormDismissedListener(Action<FormError> dismissedAction)
             {
-                this.a = failureAction;
+                this.a = dismissedAction;
             }
             public void OnConsentFormDismissed(FormError f)
             {
