@@ -127,62 +127,62 @@ namespace fittolerance.Droid
         /// </summary>
         public class GoogleUMPConsentFormDismissedListener : Java.Lang.Object, IConsentFormOnConsentFormDismissedListener
         {
-            Action<FormError> a;
+            Action<FormError> action;
             public GoogleUMPConsentFormDismissedListener(Action<FormError> dismissedAction)
             {
-                this.a = dismissedAction;
+                this.action = dismissedAction;
             }
             public void OnConsentFormDismissed(FormError f)
             {
-                this.a(f);
+                this.action(f);
             }
         }
         public class GoogleUMPConsentUpdateFailureListener : Java.Lang.Object, IConsentInformationOnConsentInfoUpdateFailureListener
         {
-            Action<FormError> a;
+            Action<FormError> action;
             public GoogleUMPConsentUpdateFailureListener(Action<FormError> failureAction)
             {
-                this.a = failureAction;
+                this.action = failureAction;
             }
             public void OnConsentInfoUpdateFailure(FormError f)
             {
-                this.a(f);
+                this.action(f);
             }
         }
         public class GoogleUMPConsentUpdateSuccessListener : Java.Lang.Object, IConsentInformationOnConsentInfoUpdateSuccessListener
         {
-            Action a;
+            Action action;
             public GoogleUMPConsentUpdateSuccessListener(Action successAction)
             {
-                this.a = successAction;
+                this.action = successAction;
             }
             public void OnConsentInfoUpdateSuccess()
             {
-                this.a();
+                this.action();
             }
         }
         public class GoogleUMPFormLoadFailureListener : Java.Lang.Object, UserMessagingPlatform.IOnConsentFormLoadFailureListener
         {
-            Action<FormError> a;
+            Action<FormError> action;
             public GoogleUMPFormLoadFailureListener(Action<FormError> failureAction)
             {
-                this.a = failureAction;
+                this.action = failureAction;
             }
             public void OnConsentFormLoadFailure(FormError e)
             {
-                this.a(e);
+                this.action(e);
             }
         }
         public class GoogleUMPFormLoadSuccessListener : Java.Lang.Object, UserMessagingPlatform.IOnConsentFormLoadSuccessListener
         {
-            Action<IConsentForm> a;
+            Action<IConsentForm> action;
             public GoogleUMPFormLoadSuccessListener(Action<IConsentForm> successAction)
             {
-                this.a = successAction;
+                this.action = successAction;
             }
             public void OnConsentFormLoadSuccess(IConsentForm f)
             {
-                this.a(f);
+                this.action(f);
             }
         }
     }
